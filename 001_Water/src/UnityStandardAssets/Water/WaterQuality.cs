@@ -1,0 +1,12 @@
+namespace UnityStandardAssets.Water
+{
+	/// <summary>
+	/// The explicit values order the levels from Low 0 to High 2.
+	/// </summary>
+	public enum WaterQuality
+	{
+		High = 2,
+		Medium = 1,
+		Low = 0,
+	}
+}

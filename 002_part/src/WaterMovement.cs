@@ -1,0 +1,25 @@
+[System.Serializable]
+public partial class WaterMovement : UnityEngine.MonoBehaviour
+{
+    public WaterMovement()
+    {
+        speed = 0.7F;
+        alpha = 0.5F;
+        waveScale = 3;
+    }
+
+    public virtual void Update()
+    {
+        var offset = UnityEngine.Time.time;
+        // PingPong bounces between 0 and 100, scaled to 0–15 texture units; at speed 0.7, one
+        // sweep takes about 143 seconds.
+        var moveAmount = UnityEngine.Mathf.PingPong(offset * speed, 100.0F) * 0.15F;
+        gameObject.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset = new UnityEngine.Vector2(moveAmount, moveAmount);
+        // wave scale
+        gameObject.GetComponent<UnityEngine.Renderer>().material.mainTextureScale = new UnityEngine.Vector2(waveScale, waveScale);
+    }
+
+    public virtual void Main()
+    {
+    }
+}
