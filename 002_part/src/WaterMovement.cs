@@ -1,6 +1,10 @@
 [System.Serializable]
 public partial class WaterMovement : UnityEngine.MonoBehaviour
 {
+    public float speed;
+    public float alpha;
+    public float waveScale;
+
     public WaterMovement()
     {
         speed = 0.7F;
