@@ -67,15 +67,18 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void CarSelectionStaysWithinTheThreeCarsAndSavesTheChoice () {
+		PlayerPrefs.SetInt ("level_number", 2);
 		Open ("gui");
 		Play ("click menu onsetplay\nclick menu PreviousModleBtn\nwait 0.1");
 		Assert.True (Shown ("carselection"));
 		Assert.True (Shown ("CarModle0"));
-		Play ("click menu NextModleBtn\nwait 0.1\nclick menu NextModleBtn\nwait 0.1\nclick menu NextModleBtn\nwait 0.1");
+		Play ("click menu NextModleBtn\nwait 0.1");
+		Assert.True (Shown ("backcar") && Shown ("nextcar") && Shown ("selectcarone"));
+		Play ("click menu NextModleBtn\nwait 0.1\nclick menu NextModleBtn\nwait 0.1");
 		Assert.True (Shown ("CarModle2"));
 		Assert.False (Shown ("CarModle1"));
 		Play ("click menu PreviousModleBtn\nwait 0.1\nclick menu ModleSelctionBtn");
-		Assert.True (Shown ("CarModle1"));
+		Assert.True (Shown ("CarModle1") && Shown ("nextcar"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("ModleNum"));
 		Assert.True (Shown ("Levelselection"));
 		Assert.False (Shown ("carselection"));

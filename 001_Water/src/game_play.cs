@@ -250,6 +250,7 @@ public class game_play : MonoBehaviour {
 			wheel2.SetActive (false);
 			canvacee.SetActive (false);
 			checkpint.SetActive (false);
+			checkpint1.SetActive (false);
 			checkpint2.SetActive (false);
 			checkpint3.SetActive (false);
 			checkpint4.SetActive (false);

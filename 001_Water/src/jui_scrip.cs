@@ -131,7 +131,9 @@ public class jui_scrip : MonoBehaviour {
 
 			if (PlayerPrefs.GetInt ("levelCount") >= 2) {
 				
-				selectcarone.SetActive (false);
+				if (PlayerPrefs.GetInt ("levelCount") >= 5) {
+					selectcarone.SetActive (false);
+				}
 				print ("kashimatyo");
 					Soundplay.Play ();
 
@@ -175,7 +177,7 @@ public class jui_scrip : MonoBehaviour {
 
 			backcar.SetActive (false);
 			nextcar.SetActive (true);
-		}else if (ModleNum == 2) {
+		}else if (ModleNum == 1) {
 
 			backcar.SetActive (true);
 			nextcar.SetActive (true);
@@ -189,9 +191,9 @@ public class jui_scrip : MonoBehaviour {
 		ModleNum++;
 		CarModle [ModleNum].SetActive (true);
 		PlayerPrefs.SetInt ("ModleNum", ModleNum);
-		if (ModleNum == 0) {
+		if (ModleNum == 1) {
 
-			nextcar.SetActive (false);
+			nextcar.SetActive (true);
 			backcar.SetActive (true);
 		}else if (ModleNum == 2) {
 
