@@ -238,9 +238,9 @@ public class game_play : MonoBehaviour {
 	/// Reaching a trigger tagged "s" starts the passenger pickup: the screen goes black and the
 	/// wheels, HUD and every checkpoint are hidden.
 	/// </summary>
-	void OnTriggerEnter(Collider dos) {
+	void OnTriggerEnter(Collider other) {
 
-		if(dos.CompareTag("s")){
+		if(other.CompareTag("s")){
 
 			// Started first so the 2 second delay is counted from the trigger.
 			StartCoroutine ("loading");

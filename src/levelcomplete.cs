@@ -19,9 +19,9 @@ public class levelcomplete : MonoBehaviour {
 
 	}
 
-	void OnTriggerEnter(Collider dos) {
+	void OnTriggerEnter(Collider other) {
 
-		if(dos.CompareTag("comp")){
+		if(other.CompareTag("comp")){
 			Levelcomplete_view.SetActive(true);
 			StartCoroutine ("lding");
 			chekpoint.SetActive (false);

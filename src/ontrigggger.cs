@@ -13,9 +13,9 @@ public class ontrigggger : MonoBehaviour {
 	/// A trigger tagged "fail" shows the fail panel and mutes audio; the ad is tried only once per
 	/// instance.
 	/// </summary>
-	void OnTriggerEnter(Collider ok) {
+	void OnTriggerEnter(Collider other) {
 
-		if(ok.CompareTag("fail")){
+		if(other.CompareTag("fail")){
 
 			failpanel.SetActive (true);
 			AudioListener.volume = 0;
