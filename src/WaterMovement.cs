@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public partial class WaterMovement : UnityEngine.MonoBehaviour
+public class WaterMovement : MonoBehaviour
 {
     public float speed;
     public float alpha;
@@ -14,13 +16,12 @@ public partial class WaterMovement : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        var offset = UnityEngine.Time.time;
         // PingPong bounces between 0 and 100, scaled to 0–15 texture units; at speed 0.7, one
         // sweep takes about 143 seconds.
-        var moveAmount = UnityEngine.Mathf.PingPong(offset * speed, 100.0F) * 0.15F;
-        gameObject.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset = new UnityEngine.Vector2(moveAmount, moveAmount);
+        var moveAmount = Mathf.PingPong(Time.time * speed, 100.0F) * 0.15F;
+        gameObject.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(moveAmount, moveAmount);
         // wave scale
-        gameObject.GetComponent<UnityEngine.Renderer>().material.mainTextureScale = new UnityEngine.Vector2(waveScale, waveScale);
+        gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(waveScale, waveScale);
     }
 
     public virtual void Main()
